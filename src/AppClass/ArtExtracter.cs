@@ -84,19 +84,19 @@ namespace iPodAlbumArtExtracter.AppClass
         {
             try
             {
-                if (file.Tag.Album.Length == 0 && file.Tag.FirstPerformer.Length == 0)
+                if (String.IsNullOrEmpty(file.Tag.Album) && String.IsNullOrEmpty(file.Tag.FirstPerformer))
                 {
                     Reporter.NoAlbumArtist(new FileItem(file.Name, file.Tag.Title, file.Tag.FirstPerformer, file.Tag.Album));
                     return false;
                 }
 
-                if (file.Tag.Album.Length == 0)
+                if (String.IsNullOrEmpty(file.Tag.Album))
                 {
                     Reporter.NoAlbum(new FileItem(file.Name, file.Tag.Title, file.Tag.FirstPerformer, file.Tag.Album));
                     return false;
                 }
 
-                if (file.Tag.FirstPerformer.Length == 0)
+                if (String.IsNullOrEmpty(file.Tag.FirstPerformer))
                 {
                     Reporter.NoArtist(new FileItem(file.Name, file.Tag.Title, file.Tag.FirstPerformer, file.Tag.Album));
                     return false;
