@@ -15,7 +15,6 @@ namespace iPodAlbumArtExtracter
             InitializeComponent();
             cmbDrive.Items.AddRange(Environment.GetLogicalDrives());
             cmbFormat.SelectedIndex = 0;
-            UpdateExampleFileName();
         }
 
         private void UpdateExampleFileName()
