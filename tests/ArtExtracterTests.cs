@@ -76,6 +76,13 @@ namespace iPodAlbumArtExtracter.Tests
         }
 
         [Fact]
+        public void ArtStoredWithAPaletteIsExtracted()
+        {
+            _extracter.ProcessFile(_ipod.AddSong("a.mp3", "Artist", "Album", null, 40, 30, ImageFormat.Gif));
+            Assert.True(System.IO.File.Exists(Path.Combine(_ipod.Music, "Album.bmp")));
+        }
+
+        [Fact]
         public void ArtistAlbumNamePrefersTheAlbumArtistAndReplacesWhatAFileNameCannotHold()
         {
             _extracter.WithArtist = true;

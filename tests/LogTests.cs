@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using iPodAlbumArtExtracter.AppClass;
+using Microsoft.Win32;
 using Xunit;
 
 namespace iPodAlbumArtExtracter.Tests
@@ -20,7 +22,7 @@ namespace iPodAlbumArtExtracter.Tests
             TestIpod ipod = new TestIpod();
             ipod.AddSong("a.mp3", "Artist", "Album", null, 40, 30);
             FileInfo noAlbum = ipod.AddSong("b.mp3", "Artist", null, null, 40, 30);
-            FileInfo noPicture = ipod.AddSong("c.mp3", "Artist", "Other", null, 0, 0);
+            FileInfo noPicture = ipod.AddSong("c.mp3", "Artist", "Tom & Jerry <Live>", null, 0, 0);
             using (Form1 form = TestIpod.OpenForm())
             {
                 TestIpod.Find<CheckBox>(form, "chkCustomSize").Checked = true;
@@ -36,7 +38,21 @@ namespace iPodAlbumArtExtracter.Tests
             Assert.Contains("<input type=\"checkbox\" checked=\"checked\" />\n  Include artist in filename", log.Replace("\r", ""));
             Assert.Equal("0,1,0,0,1,0,0,0,0", ipod.SummaryCounts());
             Assert.Contains("<td>Title of b.mp3</td><td>Artist</td><td></td><td>" + noAlbum.FullName + "</td>", Section(log, "No album"));
-            Assert.Contains("<td>Title of c.mp3</td><td>Artist</td><td>Other</td><td>" + noPicture.FullName + "</td>", Section(log, "No album art"));
+            Assert.Contains("<td>Title of c.mp3</td><td>Artist</td><td>Tom &amp; Jerry &lt;Live&gt;</td><td>" + noPicture.FullName + "</td>", Section(log, "No album art"));
+        }
+
+        [Fact]
+        public void TheLogGoesToTheTempFolderWhenTheWorkingFolderCannotBeWritten()
+        {
+            string temp = Path.Combine(Path.GetTempPath(), "iPodAlbumExtracterTemp");
+            if (Directory.Exists(temp))
+            {
+                Directory.Delete(temp, true);
+            }
+            Reporter.Reset();
+            Environment.CurrentDirectory = "/proc";
+            Reporter.GenerateReport(false, false, 100);
+            Assert.Single(Directory.GetFiles(temp, "Log - *.html"));
         }
 
         [Fact]
@@ -58,6 +74,10 @@ namespace iPodAlbumArtExtracter.Tests
             {
                 ipod.PressStartAndWait(form);
                 TestIpod.Find<Button>(form, "btnViewLog").PerformClick();
+                using (RegistryKey command = Registry.ClassesRoot.CreateSubKey(@"htmlfile\shell\open\command"))
+                {
+                    command.SetValue("", browser + " %1");
+                }
                 LinkLabel link = TestIpod.Find<LinkLabel>(form, "linkAlbumArt");
                 typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
                     .Invoke(link, new object[] { new LinkLabelLinkClickedEventArgs(link.Links[0]) });

@@ -32,8 +32,13 @@ namespace iPodAlbumArtExtracter.Tests
             Environment.CurrentDirectory = _drive;
         }
 
-        // A few bare MPEG audio frames, tagged with TagLib#; a null leaves the tag out, a width of 0 the picture.
         public FileInfo AddSong(string name, string artist, string album, string albumArtist, int width, int height)
+        {
+            return AddSong(name, artist, album, albumArtist, width, height, ImageFormat.Png);
+        }
+
+        // A few bare MPEG audio frames, tagged with TagLib#; a null leaves the tag out, a width of 0 the picture.
+        public FileInfo AddSong(string name, string artist, string album, string albumArtist, int width, int height, ImageFormat format)
         {
             string path = Path.Combine(Music, "F00/" + name);
             byte[] frame = new byte[417];
@@ -61,10 +66,10 @@ namespace iPodAlbumArtExtracter.Tests
             if (width > 0)
             {
                 using (Bitmap picture = new Bitmap(width, height))
-                using (MemoryStream png = new MemoryStream())
+                using (MemoryStream data = new MemoryStream())
                 {
-                    picture.Save(png, ImageFormat.Png);
-                    file.Tag.Pictures = new TagLib.IPicture[] { new TagLib.Picture(new TagLib.ByteVector(png.ToArray())) };
+                    picture.Save(data, format);
+                    file.Tag.Pictures = new TagLib.IPicture[] { new TagLib.Picture(new TagLib.ByteVector(data.ToArray())) };
                 }
             }
             file.Save();

@@ -226,25 +226,30 @@ namespace iPodAlbumArtExtracter.AppClass
                     finalY = result.Size.Height;
                 }
 
-                Bitmap thumb = new Bitmap(finalX, finalY, result.PixelFormat);
-                Graphics g = Graphics.FromImage(thumb);
-                g.SmoothingMode = SmoothingMode.HighQuality;
-                g.InterpolationMode = InterpolationMode.HighQualityBicubic;
-                g.DrawImage(result, 0, 0, thumb.Width, thumb.Height);
-                result.Dispose();
-                if (System.IO.File.Exists(artfilename))
+                PixelFormat pixelFormat = result.PixelFormat;
+                if ((pixelFormat & PixelFormat.Indexed) != 0)
                 {
-                    System.IO.File.Delete(artfilename);
+                    pixelFormat = PixelFormat.Format24bppRgb;
                 }
-                ImageFormat imgForm = ImageFormat.Jpeg;
-                if (_formatOutput.Equals("BMP"))
+                using (Bitmap thumb = new Bitmap(finalX, finalY, pixelFormat))
+                using (Graphics g = Graphics.FromImage(thumb))
                 {
-                    imgForm = ImageFormat.Bmp;
+                    g.SmoothingMode = SmoothingMode.HighQuality;
+                    g.InterpolationMode = InterpolationMode.HighQualityBicubic;
+                    g.DrawImage(result, 0, 0, thumb.Width, thumb.Height);
+                    result.Dispose();
+                    if (System.IO.File.Exists(artfilename))
+                    {
+                        System.IO.File.Delete(artfilename);
+                    }
+                    ImageFormat imgForm = ImageFormat.Jpeg;
+                    if (_formatOutput.Equals("BMP"))
+                    {
+                        imgForm = ImageFormat.Bmp;
+                    }
+                    thumb.Save(artfilename, imgForm);
+                    Reporter.Completed(new FileItem(artfilename));
                 }
-                thumb.Save(artfilename, imgForm);
-                Reporter.Completed(new FileItem(artfilename));
-                thumb.Dispose();
-                g.Dispose();
             }
             catch (System.Exception)
             {

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Net;
 
 namespace iPodAlbumArtExtracter.AppClass
 {
@@ -122,6 +123,7 @@ namespace iPodAlbumArtExtracter.AppClass
             catch (Exception e)
             {
                 f = string.Format("{0}iPodAlbumExtracterTemp{1}Log - {2}.html", Path.GetTempPath(), Path.DirectorySeparatorChar, timestamp);
+                Directory.CreateDirectory(Path.GetDirectoryName(f));
                 logFile = new StreamWriter(f);
                 logFile.Write(GetHTMLHeader());
             }
@@ -161,7 +163,8 @@ namespace iPodAlbumArtExtracter.AppClass
                     }
                     c++;
                     logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>\n",
-                        logColor, c, n.Name, n.Artist, n.Album, n.Path));
+                        logColor, c, WebUtility.HtmlEncode(n.Name), WebUtility.HtmlEncode(n.Artist),
+                        WebUtility.HtmlEncode(n.Album), WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -187,7 +190,8 @@ namespace iPodAlbumArtExtracter.AppClass
                     }
                     c++;
                     logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>\n",
-                        logColor, c, n.Name, n.Artist, n.Album, n.Path));
+                        logColor, c, WebUtility.HtmlEncode(n.Name), WebUtility.HtmlEncode(n.Artist),
+                        WebUtility.HtmlEncode(n.Album), WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -212,7 +216,8 @@ namespace iPodAlbumArtExtracter.AppClass
                     }
                     c++;
                     logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>\n",
-                        logColor, c, n.Name, n.Artist, n.Album, n.Path));
+                        logColor, c, WebUtility.HtmlEncode(n.Name), WebUtility.HtmlEncode(n.Artist),
+                        WebUtility.HtmlEncode(n.Album), WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -237,7 +242,8 @@ namespace iPodAlbumArtExtracter.AppClass
                     }
                     c++;
                     logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>\n",
-                        logColor, c, n.Name, n.Artist, n.Album, n.Path));
+                        logColor, c, WebUtility.HtmlEncode(n.Name), WebUtility.HtmlEncode(n.Artist),
+                        WebUtility.HtmlEncode(n.Album), WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -262,7 +268,8 @@ namespace iPodAlbumArtExtracter.AppClass
                     }
                     c++;
                     logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>\n",
-                        logColor, c, n.Name, n.Artist, n.Album, n.Path));
+                        logColor, c, WebUtility.HtmlEncode(n.Name), WebUtility.HtmlEncode(n.Artist),
+                        WebUtility.HtmlEncode(n.Album), WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -287,7 +294,8 @@ namespace iPodAlbumArtExtracter.AppClass
                     }
                     c++;
                     logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>\n",
-                        logColor, c, n.Name, n.Artist, n.Album, n.Path));
+                        logColor, c, WebUtility.HtmlEncode(n.Name), WebUtility.HtmlEncode(n.Artist),
+                        WebUtility.HtmlEncode(n.Album), WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -311,7 +319,7 @@ namespace iPodAlbumArtExtracter.AppClass
                         logColor = "";
                     }
                     c++;
-                    logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td></tr>\n",logColor, c, n.Path));
+                    logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td></tr>\n",logColor, c, WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -335,7 +343,7 @@ namespace iPodAlbumArtExtracter.AppClass
                         logColor = "";
                     }
                     c++;
-                    logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td></tr>\n", logColor, c, n.Path));
+                    logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td></tr>\n", logColor, c, WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -361,7 +369,8 @@ namespace iPodAlbumArtExtracter.AppClass
                     }
                     c++;
                     logFile.Write(string.Format("<tr{0}><td>{1}</td><td>{2}</td><td>{3}</td><td>{4}</td><td>{5}</td></tr>\n",
-                        logColor, c, n.Name, n.Artist, n.Album, n.Path));
+                        logColor, c, WebUtility.HtmlEncode(n.Name), WebUtility.HtmlEncode(n.Artist),
+                        WebUtility.HtmlEncode(n.Album), WebUtility.HtmlEncode(n.Path)));
                 }
 
                 logFile.Write("</table>");
@@ -378,7 +387,7 @@ namespace iPodAlbumArtExtracter.AppClass
             return @"<!DOCTYPE html PUBLIC ""-//W3C//DTD XHTML 1.0 Transitional//EN"" ""http://www.w3.org/TR/xhtml1/DTD/xhtml1-transitional.dtd"">
 <html xmlns=""http://www.w3.org/1999/xhtml"">
 <head>
-<meta http-equiv=""Content-Type"" content=""text/html; charset=iso-8859-1"" />
+<meta http-equiv=""Content-Type"" content=""text/html; charset=utf-8"" />
 <title>Log - Album Art Extracter for Rockbox</title>
 <style type=""text/css"">
 body {

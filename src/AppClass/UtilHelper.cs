@@ -33,33 +33,62 @@ namespace iPodAlbumArtExtracter.AppClass
 
         public static void OpenWebSite()
         {
-            Process proc = new Process();
-            proc.StartInfo.FileName = GetDefaultBrowserPath();
-            proc.StartInfo.Arguments = "http://author-blog.example/2008/03/ipod-album-art-extracter-for-rockbox.html";
-            proc.Start();
+            using (Process proc = new Process())
+            {
+                proc.StartInfo.FileName = GetDefaultBrowserPath();
+                proc.StartInfo.Arguments = "http://author-blog.example/2008/03/ipod-album-art-extracter-for-rockbox.html";
+                if (proc.StartInfo.FileName.Length == 0)
+                {
+                    proc.StartInfo = new ProcessStartInfo(proc.StartInfo.Arguments);
+                }
+                proc.Start();
+            }
         }
 
         public static void OpenWikiAlbumArt()
         {
-            Process proc = new Process();
-            proc.StartInfo.FileName = GetDefaultBrowserPath();
-            proc.StartInfo.Arguments = "http://www.rockbox.org/twiki/bin/view/Main/AlbumArt#How_To_Use_Album_Art";
-            proc.Start();
+            using (Process proc = new Process())
+            {
+                proc.StartInfo.FileName = GetDefaultBrowserPath();
+                proc.StartInfo.Arguments = "http://www.rockbox.org/twiki/bin/view/Main/AlbumArt#How_To_Use_Album_Art";
+                if (proc.StartInfo.FileName.Length == 0)
+                {
+                    proc.StartInfo = new ProcessStartInfo(proc.StartInfo.Arguments);
+                }
+                proc.Start();
+            }
         }
 
         public static void OpenUrl(String url)
         {
-            Process proc = new Process();
-            proc.StartInfo.FileName = GetDefaultBrowserPath();
-            proc.StartInfo.Arguments = url;
-            proc.Start();
+            using (Process proc = new Process())
+            {
+                proc.StartInfo.FileName = GetDefaultBrowserPath();
+                proc.StartInfo.Arguments = url;
+                if (proc.StartInfo.FileName.Length == 0)
+                {
+                    proc.StartInfo = new ProcessStartInfo(proc.StartInfo.Arguments);
+                }
+                proc.Start();
+            }
         }
 
         public static string GetDefaultBrowserPath()
         {
             string key = @"htmlfile\shell\open\command";
-            RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(key, false);
-            return ((string)registryKey.GetValue(null, null)).Split('"')[1];
+            using (RegistryKey registryKey = Registry.ClassesRoot.OpenSubKey(key, false))
+            {
+                string command = (registryKey == null) ? null : (string)registryKey.GetValue(null, null);
+                if (String.IsNullOrEmpty(command))
+                {
+                    return null;
+                }
+                if (command.StartsWith("\""))
+                {
+                    return command.Split('"')[1];
+                }
+                return command.Split(' ')[0];
+            }
         }
 
         public static string GenerateExampleFileName(bool withSize, String size, bool withArtist, string formatOption)
