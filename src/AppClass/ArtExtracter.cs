@@ -121,9 +121,7 @@ namespace iPodAlbumArtExtracter.AppClass
         {
             string ext = _formatOutput.ToLower();
             string filename = "";
-            string withArtist = "";
             string size = "";
-            string final = "";
             if (_customSizeAlbumArt && _includeSizeInFilename)
             {
                 size = string.Format(".{0}x{0}", _size);
@@ -134,8 +132,7 @@ namespace iPodAlbumArtExtracter.AppClass
             }
             else
             {
-                string artist;
-                artist = file.Tag.FirstPerformer;
+                string artist = file.Tag.FirstPerformer;
                 if (!(file.Tag.FirstAlbumArtist == null || file.Tag.FirstAlbumArtist.Equals("")))
                 {
                     artist = file.Tag.FirstAlbumArtist;
@@ -143,8 +140,7 @@ namespace iPodAlbumArtExtracter.AppClass
                 filename = string.Format("{0}-{1}", artist, file.Tag.Album);
                 filename = UtilHelper.SanitizeFileName(filename);
             }
-            final = _finalPath;
-            return Path.Combine(final, string.Format("{0}{1}.{2}", filename, size, ext));
+            return Path.Combine(_finalPath, string.Format("{0}{1}.{2}", filename, size, ext));
         }
 
         public bool ProcessFile(FileInfo fi)
