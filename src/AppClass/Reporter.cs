@@ -109,8 +109,7 @@ namespace iPodAlbumArtExtracter.AppClass
             int c = 0;
             String timestamp, logColor;
             StreamWriter logFile;
-            DateTime date = new DateTime();	
-			date = DateTime.Now;
+            DateTime date = DateTime.Now;
             timestamp = date.ToString("yyyy.MM.dd HH.mm.ss");
             logColor = String.Empty;
             
@@ -120,7 +119,7 @@ namespace iPodAlbumArtExtracter.AppClass
                 logFile = new StreamWriter(f);
                 logFile.Write(GetHTMLHeader());
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 f = string.Format("{0}iPodAlbumExtracterTemp{1}Log - {2}.html", Path.GetTempPath(), Path.DirectorySeparatorChar, timestamp);
                 Directory.CreateDirectory(Path.GetDirectoryName(f));
