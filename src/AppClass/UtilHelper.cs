@@ -1,4 +1,3 @@
-using iPodAlbumArtExtracter.AppClass;
 using System;
 using System.IO;
 using System.Diagnostics;
